@@ -1,0 +1,8 @@
+namespace App.Android.Models
+{
+    public class Login
+    {
+        public string UserName { get; set; }
+        public string Password { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace App.Android.Models
+{
+    public class LoginToken
+    {
+        public string Token { get; set; }
+    }
+}

@@ -1,0 +1,36 @@
+using System;
+using System.Text;
+using System.Net;
+using System.Collections.Specialized;
+
+namespace App.Android.Models
+{
+    public class MFConnect
+    {
+        public LoginToken Validate(string domain, string username, string password)
+        {
+            try
+            {
+                string uri = string.Format("{0}/Authorization/GetPDAToken", domain);
+
+                var nvc = new NameValueCollection();
+                nvc.Add("email", username);
+                nvc.Add("password", password);
+
+                ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+
+                using (var wb = new WebClient())
+                {
+                    wb.Headers[HttpRequestHeader.ContentType] = "application/x-www-form-urlencoded";
+                    var response = wb.UploadValues(uri, "POST", nvc);
+
+                    return new LoginToken { Token = Encoding.UTF8.GetString(response) };
+                }
+            }
+            catch(Exception)
+            {
+                return null;
+            }
+        }
+    }
+}
