@@ -13,16 +13,16 @@ namespace App.Android.Models
             {
                 string uri = string.Format("{0}/Authorization/GetPDAToken", domain);
 
-                var nvc = new NameValueCollection();
-                nvc.Add("email", username);
-                nvc.Add("password", password);
+                var values = new NameValueCollection();
+                values.Add("email", username);
+                values.Add("password", password);
 
                 ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
 
-                using (var wb = new WebClient())
+                using (var client = new WebClient())
                 {
-                    wb.Headers[HttpRequestHeader.ContentType] = "application/x-www-form-urlencoded";
-                    var response = wb.UploadValues(uri, "POST", nvc);
+                    client.Headers[HttpRequestHeader.ContentType] = "application/x-www-form-urlencoded";
+                    var response = client.UploadValues(uri, "POST", values);
 
                     return new LoginToken { Token = Encoding.UTF8.GetString(response) };
                 }
